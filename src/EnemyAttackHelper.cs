@@ -3,8 +3,8 @@ using System.Collections.Generic;
 
 public static class EnemyAttackHelper
 {
-    static List<Attack> staubiAttacks;
-    static List<Attack> kuehli;
+    static List<Attack> lawnmower;
+    static List<Attack> fridge;
 
     static List<Attack> chainsaw;
     static List<Attack> blower;
@@ -18,12 +18,12 @@ public static class EnemyAttackHelper
     static List<Attack> cables;
 
     static EnemyAttackHelper() {
-        staubiAttacks = new List<Attack>() {
+        lawnmower = new List<Attack>() {
             new Attack { Damage = 40, TimeToDodge = 1.2f, AttackLine = "WRRRRRRRRRRR", DodgeKey = ' ', IsSpecial = false, AnimationName = "Attack1"},
             new Attack { Damage = 60, TimeToDodge = 1.5f, AttackLine = "I am not too loud for you, am i?", DodgeKey = ' ', IsSpecial = false, AnimationName = "Attack2"},
         };
 
-        kuehli = new List<Attack>()
+        fridge = new List<Attack>()
         {
             new Attack { Damage = 15, TimeToDodge = 1.1f, AttackLine = "My hatred for you is not empty", DodgeKey = ' ', IsSpecial = false, AnimationName = "Attack1"},
             new Attack { Damage = 30, TimeToDodge = 1.6f, AttackLine = "I will automatically reorder this for you!", DodgeKey = ' ', IsSpecial = false, AnimationName = "Attack2"},
@@ -76,9 +76,9 @@ public static class EnemyAttackHelper
     }
 
     public static List<Attack> GetAttackForString(string enemyName) {
-        if (enemyName.Equals("Lawnmower")) { return staubiAttacks; }
+        if (enemyName.Equals("Lawnmower")) { return lawnmower; }
         else if (enemyName.Equals("Chainsaw")) { return chainsaw; }
-        else if (enemyName.Equals("Fridge")) { return kuehli; }
+        else if (enemyName.Equals("Fridge")) { return fridge; }
         else if (enemyName.Equals("Leafblower")) { return blower; }
         else if (enemyName.Equals("Microwave")) { return micro; }
         else if (enemyName.Equals("Vacuum")) { return vacuum; }
