@@ -19,7 +19,7 @@ public class EnemyHpScript : MonoBehaviour
     {
         enemyHpSlider.GetComponent<Slider>().maxValue = enemy.MaxHealth;
         enemyText.text = enemy.Health.ToString() + " / " + enemy.MaxHealth.ToString();
-        enemyHpSlider.GetComponent<Slider>().value = (float)enemy.Health;
+        enemyHpSlider.GetComponent<Slider>().value = enemy.Health;
 
         if (enemy.Health <= 0)
         {

@@ -73,8 +73,7 @@ public class EnemyScript : MonoBehaviour
 
     public char GetLetter() {
         int num = UnityEngine.Random.Range(0, 25); //Removed +1 to the max value, b/c min is inclusive and max exclusive
-        char let = (char)(65 + num);
-        return let;
+        return (char)(65 + num);
     }
 
     private void DamageOverTime(int damage) {
